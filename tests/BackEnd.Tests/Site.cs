@@ -43,7 +43,11 @@ public sealed class Site : IDisposable
 	internal Form Post(string path, IEnumerable<KeyValuePair<string, string>> fields) =>
 		new Form(this, path, http.PostAsync(path, new FormUrlEncodedContent(fields)).Result);
 
-	public void Dispose() => process.Kill(entireProcessTree: true);
+	public void Dispose()
+	{
+		Process.Start("kill", process.Id.ToString())!.WaitForExit();
+		process.WaitForExit();
+	}
 }
 
 /// <summary>A page's answer, whose form is posted back as DoUltimateCallback posts it.</summary>
