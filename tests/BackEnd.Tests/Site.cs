@@ -92,11 +92,11 @@ public sealed class Form
 	}
 
 	/// <summary>Posts the form with the given fields changed, naming UltimateAjax1 and the argument.</summary>
-	public Form Callback(string argument, params (string Name, string Value)[] changes)
+	public Form Callback(string argument, params (string Name, string? Value)[] changes)
 	{
 		var fields = Fields().Where(f => f.Key is not "__EVENTTARGET" and not "__EVENTARGUMENT"
 			&& !changes.Any(c => c.Name == f.Key)).ToList();
-		fields.AddRange(changes.Where(c => c.Value != null).Select(c => new KeyValuePair<string, string>(c.Name, c.Value)));
+		fields.AddRange(changes.Where(c => c.Value != null).Select(c => new KeyValuePair<string, string>(c.Name, c.Value!)));
 		fields.Add(new("__EVENTTARGET", "UltimateAjax1"));
 		fields.Add(new("__EVENTARGUMENT", argument));
 		return site.Post(path, fields);

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="UltimateAjaxVB.RadioButtonList" %>
+<html>
+<head>
+	<title>RadioButtonList</title>
+	<script type="text/javascript">
+	function ShowItem() {
+		DoUltimateCallback('UltimateAjax1', '');
+	}
+	</script>
+</head>
+<body>
+	<form id="Form1" method="post" runat="server">
+		<asp:RadioButtonList id="rblItem" runat="server">
+			<asp:ListItem>Item1</asp:ListItem>
+			<asp:ListItem>Item2</asp:ListItem>
+			<asp:ListItem>Item3</asp:ListItem>
+		</asp:RadioButtonList>
+		<p><asp:Label id="Label1" runat="server">Select an item.</asp:Label></p>
+		<ajax:UltimateAjax id="UltimateAjax1" runat="server" />
+	</form>
+</body>
+</html>
