@@ -14,12 +14,14 @@ public sealed class Site : IDisposable
 {
 	readonly Process process;
 	readonly HttpClient http;
+	public string Root { get; }
 
 	public Site()
 	{
 		var root = AppContext.BaseDirectory;
 		while (!File.Exists(Path.Combine(root, "start.sh")))
 			root = Path.GetDirectoryName(root)!;
+		Root = root;
 		var listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -69,6 +71,17 @@ public sealed class Form
 	/// <summary>The text of the element with this id.</summary>
 	public string Text(string id) =>
 		WebUtility.HtmlDecode(Regex.Match(Html, $"id=\"{id}\"[^>]*>([^<]*)<").Groups[1].Value);
+
+	/// <summary>The src of the element with this id.</summary>
+	public string Src(string id) => Attribute(Regex.Match(Html, $"<[^>]* id=\"{id}\"[^>]*>").Value, "src");
+
+	/// <summary>The cells' text of each row of the table with this id.</summary>
+	public List<string[]> Rows(string id) =>
+		Regex.Matches(Regex.Match(Html, $"<table[^>]* id=\"{id}\".*?</table>", RegexOptions.Singleline).Value,
+			"<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline)
+		.Select(row => Regex.Matches(row.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)
+			.Select(cell => WebUtility.HtmlDecode(Regex.Replace(cell.Groups[1].Value, "<[^>]*>", "").Trim())).ToArray())
+		.ToList();
 
 	/// <summary>The fields a browser posts: inputs with their values, checked boxes, selected options.</summary>
 	public List<KeyValuePair<string, string>> Fields()
