@@ -75,6 +75,11 @@ public sealed class Form
 	/// <summary>The src of the element with this id.</summary>
 	public string Src(string id) => Attribute(Regex.Match(Html, $"<[^>]* id=\"{id}\"[^>]*>").Value, "src");
 
+	/// <summary>The options' text of the list with this id.</summary>
+	public List<string> Options(string id) =>
+		Regex.Matches(Regex.Match(Html, $"<select[^>]* id=\"{id}\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]*>([^<]*)<")
+		.Select(option => WebUtility.HtmlDecode(option.Groups[1].Value)).ToList();
+
 	/// <summary>The cells' text of each row of the table with this id.</summary>
 	public List<string[]> Rows(string id) =>
 		Regex.Matches(Regex.Match(Html, $"<table[^>]* id=\"{id}\".*?</table>", RegexOptions.Singleline).Value,
