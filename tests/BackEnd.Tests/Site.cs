@@ -88,6 +88,10 @@ public sealed class Form
 			.Select(cell => WebUtility.HtmlDecode(Regex.Replace(cell.Groups[1].Value, "<[^>]*>", "").Trim())).ToArray())
 		.ToList();
 
+	/// <summary>The argument that the link with this text sends through DoUltimateCallback.</summary>
+	public string Argument(string linkText) => Regex.Match(WebUtility.HtmlDecode(Html),
+		$"DoUltimateCallback\\('UltimateAjax1','([^']*)'\\);return false;\"[^>]*>{Regex.Escape(linkText)}</a>").Groups[1].Value;
+
 	/// <summary>The fields a browser posts: inputs with their values, checked boxes, selected options.</summary>
 	public List<KeyValuePair<string, string>> Fields()
 	{
