@@ -10,6 +10,8 @@ namespace UltimateAjaxVB {
         protected System.Web.UI.WebControls.DataGrid DataGrid1;
         private Karamasoft.WebControls.UltimateAjax.UltimateAjax _UltimateAjax1;
         private object designerPlaceholderDeclaration;
+        // One generator a page, so each row of a refresh draws its own move.
+        private System.Random rr = new System.Random();
 
         public AutoCallback() {
             this.Init += new System.EventHandler(this.Page_Init);
@@ -90,12 +92,8 @@ namespace UltimateAjaxVB {
         }
 
         private double RandomPriceChange() {
-            // Each Random is seeded from the clock; the pause makes consecutive calls less likely
-            // to share a seed and return the same move.
-            System.Threading.Thread.Sleep(1);
             double d1;
             double d2;
-            System.Random rr = new System.Random();
             d1 = rr.NextDouble();
             d2 = rr.NextDouble();
             // Difference of two values in [0, 1), so a move lies strictly between -1 and +1.
