@@ -20,6 +20,8 @@ namespace UltimateAjaxCS
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;
 		protected Karamasoft.WebControls.UltimateAjax.UltimateAjax UltimateAjax1;
 		#endregion
+		// One generator a page, so each row of a refresh draws its own move.
+		private Random Rnd = new Random();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -92,8 +94,6 @@ namespace UltimateAjaxCS
 		}
 		private double RandomPriceChange()
 		{
-			Thread.Sleep(1);
-			Random Rnd = new Random();
 			double d1 = Rnd.NextDouble();
 			double d2 = Rnd.NextDouble();
 			// Each value is in [0, 1), so the difference lies strictly between -1 and 1.
