@@ -170,17 +170,17 @@ namespace UltimateAjaxVB {
             if(ctl is Button) {
                 Button btn = (Button) ctl;
                 CommandName = btn.CommandName;
-                CommandArgument = (string) btn.CommandArgument;
+                CommandArgument = btn.CommandArgument;
             }
             else if(ctl is ImageButton) {
                 ImageButton imgBtn = (ImageButton) ctl;
                 CommandName = imgBtn.CommandName;
-                CommandArgument = (string) imgBtn.CommandArgument;
+                CommandArgument = imgBtn.CommandArgument;
             }
             else if(ctl is LinkButton) {
                 LinkButton lnkBtn = (LinkButton) ctl;
                 CommandName = lnkBtn.CommandName;
-                CommandArgument = (string) lnkBtn.CommandArgument;
+                CommandArgument = lnkBtn.CommandArgument;
             }
             // An unresolved control leaves CommandName empty, which falls to the default case and
             // does nothing.
