@@ -169,8 +169,7 @@ namespace UltimateAjaxCS
 
 		private void UltimateAjax1_Callback(object sender, Karamasoft.WebControls.UltimateAjax.CallbackEventArgs e)
 		{
-			string arguments = e.Argument;
-			string[] argv = arguments.Split(new char[1] {','});
+			string[] argv = e.Argument.Split(new char[1] {','});
 			string id = argv[0];
 			// The argument must be the UniqueID, a comma, then a whole number; int.Parse throws on
 			// anything else.

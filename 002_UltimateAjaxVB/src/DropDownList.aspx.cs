@@ -44,8 +44,7 @@ namespace UltimateAjaxVB {
         private void UltimateAjax1_Callback(object sender, Karamasoft.WebControls.UltimateAjax.CallbackEventArgs e) {
             // Only the three known values change the label; any other value leaves the previous
             // text in place.
-            string selectedValue = this.ddlItem.SelectedValue;
-            switch(selectedValue) {
+            switch(this.ddlItem.SelectedValue) {
                 case "Item1":
                     Label1.Text = "Selected Item1";
                     break;
