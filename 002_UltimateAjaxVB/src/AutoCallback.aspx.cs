@@ -48,7 +48,7 @@ namespace UltimateAjaxVB {
         private void Page_Load(object sender, System.EventArgs e) {
             // The grid is bound only on first load; postbacks keep the rows from view state until
             // a callback rebinds them.
-            if ((!(Page.IsPostBack) == true)) {
+            if (!Page.IsPostBack) {
                 this.LoadStocks();
             }
         }

@@ -43,7 +43,7 @@ namespace UltimateAjaxVB {
         private void UltimateAjax1_Callback(object sender, Karamasoft.WebControls.UltimateAjax.CallbackEventArgs e) {
             // Any state other than checked, including one not sent with the callback, shows the
             // unchecked text.
-            if(CheckBox1.Checked == true) {
+            if(CheckBox1.Checked) {
                 Label1.Text = "Checked item";
             }
             else {

@@ -45,7 +45,7 @@ namespace UltimateAjaxVB {
         }
 
         private void Page_Load(object sender, System.EventArgs e) {
-            if ((!(Page.IsPostBack) == true)) {
+            if (!Page.IsPostBack) {
                 // Handlers go on only at first load; attributes persist in view state across later
                 // postbacks.
                 this.ddlYear.Attributes.Add("onchange", "UpdateVehicle(\'Year\');");
