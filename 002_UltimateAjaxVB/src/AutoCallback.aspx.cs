@@ -11,7 +11,7 @@ namespace UltimateAjaxVB {
         private Karamasoft.WebControls.UltimateAjax.UltimateAjax _UltimateAjax1;
         private object designerPlaceholderDeclaration;
         // One generator a page, so each row of a refresh draws its own move.
-        private System.Random rr = new System.Random();
+        private System.Random rnd = new System.Random();
 
         public AutoCallback() {
             this.Init += new System.EventHandler(this.Page_Init);
@@ -94,8 +94,8 @@ namespace UltimateAjaxVB {
         private double RandomPriceChange() {
             double d1;
             double d2;
-            d1 = rr.NextDouble();
-            d2 = rr.NextDouble();
+            d1 = rnd.NextDouble();
+            d2 = rnd.NextDouble();
             // Difference of two values in [0, 1), so a move lies strictly between -1 and +1.
             return (d1 - d2);
         }
