@@ -4,7 +4,7 @@ set -eu
 root=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
 cd "$root"
-if [ ! -f bin/BackEnd.dll ] || [ -n "$(find 001_UltimateAjaxCS/src 002_UltimateAjaxVB/src stubs -name '*.cs' -newer bin/BackEnd.dll)" ]; then
+if [ ! -f bin/BackEnd.dll ] || [ -n "$(find UltimateAjaxCS UltimateAjaxVB stubs -name '*.cs' -newer bin/BackEnd.dll)" ]; then
   dotnet build BackEnd.csproj -v q -nologo
 fi
 run=$(mktemp -d)
